@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component: Start and Update do nothing.
+/// </summary>
+public class testAds : MonoBehaviour
+{
+
+	void Start ()
+	{
+				
+	}
+	
+	void Update ()
+	{
+				
+	}
+}
