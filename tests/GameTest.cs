@@ -46,15 +46,16 @@ public abstract class GameTest
 	}
 
 	/// <summary>
-	/// Main menu, play, then that level picked on the level select screen.
+	/// Main menu, play, then that level picked on the level select screen; Printed () holds what
+	/// the level printed as it opened.
 	/// </summary>
 	protected park Level (string name)
 	{
 		MainMenu ();
 		Click ("play");
+		Printed ();
 		MadLevel.LoadLevelByName (name);
 		Scenes.Run (0.1f);
-		Printed ();
 		return Find<park> ();
 	}
 

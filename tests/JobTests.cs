@@ -50,9 +50,13 @@ public class JobTests : GameTest
 		MainMenu ();
 		Printed ();
 		Click ("rateUrl");
-		Assert.Contains ("AdMob: showing interstitial", Printed ());
+		string printed = Printed ();
+		Assert.Contains ("AdMob: showing interstitial", printed);
+		Assert.Contains ("OpenURL: market://details?id=" + AdNetworkID_Android.PACKAGE_NAME, printed);
 		Click ("moreUrl");
-		Assert.Contains ("LeadBolt: showing the offer wall", Printed ());
+		printed = Printed ();
+		Assert.Contains ("LeadBolt: showing the offer wall", printed);
+		Assert.Contains ("OpenURL: https://play.google.com/store/apps/developer?id=", printed);
 		Click ("play");
 		Assert.Contains ("LeadBolt: showing an alert", Printed ());
 		Assert.Equal ("MadLevel", Application.loadedLevelName);
@@ -94,6 +98,7 @@ public class JobTests : GameTest
 	{
 		Time.timeScale = 0;
 		park level = Level ("Level 3");
+		Assert.Contains ("Chartboost: interstitial cached at Default", Printed ());
 		Assert.Equal (1, Time.timeScale);
 		Assert.False (level.success.enabled || level.failedwind.enabled || level.exitcanvas.enabled || level.ratecanvas.enabled);
 		Assert.Equal (level.carposition [0].position, level.PlayerCar.position);
