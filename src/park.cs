@@ -228,8 +228,11 @@ public class park : MonoBehaviour
 			failedwind.enabled=true;
 		}
 
-		// Uses scaled delta time, so the countdown stops while timeScale is 0.
-		myTimer -= Time.deltaTime ;
+		// Uses scaled delta time, so the countdown stops while timeScale is 0, and it stops for good
+		// once the level is completed.
+		if (!completed) {
+			myTimer -= Time.deltaTime ;
+		}
 		int intPart11 = Mathf.FloorToInt (myTimer);
 		if (myTimer <= 1) {
 			Time.timeScale=0;

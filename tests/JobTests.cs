@@ -138,6 +138,8 @@ public class JobTests : GameTest
 		Assert.False (level.success.enabled);
 		Scenes.Run (0.2f);
 		Assert.True (level.success.enabled);
+		Scenes.Run (100);
+		Assert.False (level.failedwind.enabled);
 		level.gameObject.SendMessage ("OnTriggerEnter", new GameObject ("hazard") { layer = 12 }.AddComponent<Collider> ());
 		Assert.True (level.failedwind.enabled);
 		level.failedwind.enabled = false;
