@@ -35,7 +35,10 @@ public class AdMobInt : MonoBehaviour
 		adUnitId = AdNetworkID_Android.AD_MOB_INTERSTITIAL_ID;
 
 		// A new InterstitialAd is built for every request, so the handlers below are attached only
-		// to this instance.
+		// to this instance. The previous one is destroyed first.
+		if (interstitial != null) {
+			interstitial.Destroy ();
+		}
 		interstitial = new InterstitialAd (adUnitId);
 
 		// Called when an ad request has successfully loaded.

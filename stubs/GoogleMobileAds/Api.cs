@@ -107,5 +107,11 @@ namespace GoogleMobileAds.Api
             AdClosing?.Invoke(this, EventArgs.Empty);
             AdClosed?.Invoke(this, EventArgs.Empty);
         }
+
+        // Releases the ad: it can no longer be shown.
+        public void Destroy()
+        {
+            loaded = false;
+        }
     }
 }
