@@ -83,7 +83,7 @@ public class mainmenu : MonoBehaviour
 	/// </summary>
 	public void exit()
 	{
-		adsWithHeyzap ();
+		adsWithLeadBolt ();
 
 		ratewind.enabled=true;
 	}
@@ -114,7 +114,7 @@ public class mainmenu : MonoBehaviour
 		if(Input.GetKeyDown(KeyCode.Escape))
 		{   
 			
-			adsWithHeyzap ();
+			adsWithLeadBolt ();
 
 			exitwind.enabled=true;
 		}
@@ -138,7 +138,7 @@ public class mainmenu : MonoBehaviour
 	/// Uses Unity Ads when ready. Otherwise it sets "ad_flag" to 0 and "ads" to 1, saves them, and
 	/// loads a LeadBolt interstitial.
 	/// </summary>
-	void adsWithHeyzap()
+	void adsWithLeadBolt()
 	{
 		if (Advertisement.isReady ()) {
 			Advertisement.Show ();

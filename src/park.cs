@@ -38,7 +38,7 @@ public class park : MonoBehaviour
 	/// </summary>
 	public void nextlevel ()
 	{
-		adsWithHeyzap ();
+		adsWithLeadBolt ();
 
 		StartCoroutine (WaitForAnimation ());
 		MarkLevelCompleted ();
@@ -49,7 +49,7 @@ public class park : MonoBehaviour
 
 	public void back()
 	{
-		adsWithHeyzap ();
+		adsWithLeadBolt ();
 
 		Application.LoadLevel("mainMenu");
 	}
@@ -117,7 +117,7 @@ public class park : MonoBehaviour
 	/// </summary>
 	public void restartgame()
 	{
-		adsWithHeyzap ();
+		adsWithLeadBolt ();
 
 		if (MadLevelManager.MadLevel.arguments == "P1") {
 			
@@ -212,7 +212,7 @@ public class park : MonoBehaviour
 			
 
 			
-			adsWithHeyzap ();
+			adsWithLeadBolt ();
 
 			ratecanvas.enabled=true;
 			Time.timeScale=0;
@@ -266,7 +266,7 @@ public class park : MonoBehaviour
 
 	public void exitpressed()
 	{
-		adsWithHeyzap ();
+		adsWithLeadBolt ();
 
 		Application.LoadLevel("mainMenu");
 	}
@@ -318,7 +318,7 @@ public class park : MonoBehaviour
 	/// Same fallback as the main menu: Unity Ads when ready, otherwise the LeadBolt interstitial
 	/// after saving the flags.
 	/// </summary>
-	void adsWithHeyzap()
+	void adsWithLeadBolt()
 	{
 		if (Advertisement.isReady ()) {
 			Advertisement.Show ();
