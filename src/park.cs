@@ -176,14 +176,14 @@ public class park : MonoBehaviour
 		// is.
 		if (MadLevelManager.MadLevel.arguments == "P3") {
 			
-			PlayerCar.transform.position = carposition [0].transform.transform.position;
+			PlayerCar.transform.position = carposition [0].transform.position;
 			PlayerCar.Rotate (0, -30, 0);
 				
 		}
 
 		if (MadLevelManager.MadLevel.arguments == "P4") {
 
-			PlayerCar.transform.position = carposition [1].transform.transform.position;
+			PlayerCar.transform.position = carposition [1].transform.position;
 			PlayerCar.Rotate (0, 45, 0);
 		}
 
@@ -191,13 +191,13 @@ public class park : MonoBehaviour
 
 		if (MadLevelManager.MadLevel.arguments == "P6") {
 
-			PlayerCar.transform.position = carposition [0].transform.transform.position;
+			PlayerCar.transform.position = carposition [0].transform.position;
 			PlayerCar.Rotate (0, -290, 0);
 		}
 
 		if (MadLevelManager.MadLevel.arguments == "P7") {
 
-			PlayerCar.transform.position = carposition [1].transform.transform.position;
+			PlayerCar.transform.position = carposition [1].transform.position;
 			PlayerCar.Rotate (0, 110, 0);
 		}
 
@@ -233,12 +233,11 @@ public class park : MonoBehaviour
 		if (!completed) {
 			myTimer -= Time.deltaTime ;
 		}
-		int intPart11 = Mathf.FloorToInt (myTimer);
 		if (myTimer <= 1) {
 			Time.timeScale=0;
 			failedwind.enabled=true;
 		}
-		Txttime.text = intPart11.ToString();
+		Txttime.text = Mathf.FloorToInt (myTimer).ToString();
 
 	}
 
