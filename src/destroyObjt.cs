@@ -40,27 +40,27 @@ public class destroyObjt : MonoBehaviour
 						
 			} else if (MadLevelManager.MadLevel.arguments == "P2" || MadLevelManager.MadLevel.arguments == "P3" || MadLevelManager.MadLevel.arguments == "P6") {
 
-				int temp1 = int.Parse (txtscore.text);
-				temp1 = temp1 - 25;
+				int temp = int.Parse (txtscore.text);
+				temp = temp - 25;
 						
-				txtscore.text = temp1.ToString ();
+				txtscore.text = temp.ToString ();
 				gameObject.SetActive (false);
 			} else if (MadLevelManager.MadLevel.arguments == "P4" || MadLevelManager.MadLevel.arguments == "P7") {
 
-				int temp2 = int.Parse (txtscore.text);
-				temp2 = temp2 - 100;
+				int temp = int.Parse (txtscore.text);
+				temp = temp - 100;
 						
-				txtscore.text = temp2.ToString ();
+				txtscore.text = temp.ToString ();
 				gameObject.SetActive (false);
 			} else if (MadLevelManager.MadLevel.arguments == "P5") {
 
-				int temp3 = int.Parse (txtscore.text);
+				int temp = int.Parse (txtscore.text);
 				// P5 deducts only while the score is above zero, so 25 becomes -25. At zero or
 				// below, the obstacle stays active.
-				if (temp3 > 0) {
-					temp3 = temp3 - 50;
+				if (temp > 0) {
+					temp = temp - 50;
 						
-					txtscore.text = temp3.ToString ();
+					txtscore.text = temp.ToString ();
 					gameObject.SetActive (false);
 				}
 			} else {
