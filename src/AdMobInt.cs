@@ -30,16 +30,12 @@ public class AdMobInt : MonoBehaviour
 
 	public void RequestInterstitial ()
 	{
-		string adUnitId ;
-			
-		adUnitId = AdNetworkID_Android.AD_MOB_INTERSTITIAL_ID;
-
 		// A new InterstitialAd is built for every request, so the handlers below are attached only
 		// to this instance. The previous one is destroyed first.
 		if (interstitial != null) {
 			interstitial.Destroy ();
 		}
-		interstitial = new InterstitialAd (adUnitId);
+		interstitial = new InterstitialAd (AdNetworkID_Android.AD_MOB_INTERSTITIAL_ID);
 
 		// Called when an ad request has successfully loaded.
 		interstitial.AdLoaded += HandleInterstitialLoaded;
